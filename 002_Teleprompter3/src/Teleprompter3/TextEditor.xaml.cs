@@ -627,7 +627,7 @@ namespace Teleprompter3
                     default:
                         FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
                         TextRange tr1 = new TextRange(richTextBox1.Document.ContentStart, richTextBox1.Document.ContentEnd);
-                        tr1.Load(fs, DataFormats.Rtf);
+                        tr1.Load(fs, extension == "txt" ? DataFormats.Text : DataFormats.Rtf);
                         fs.Close();
 
                         break;
