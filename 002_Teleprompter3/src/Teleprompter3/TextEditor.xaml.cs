@@ -209,6 +209,7 @@ namespace Teleprompter3
             string n = GetDeviceName(devNum);
             // The return value is ignored; callers judge success from the fields, as EnumDevices
             // does with dmPelsHeight.
+            d.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
             EnumDisplaySettings(n, modeNum, ref d);
 
             return d;
@@ -334,9 +335,9 @@ namespace Teleprompter3
 
         private void underlineButton_Click(object sender, RoutedEventArgs e)
         {
-            if (this.richTextBox1.Selection.GetPropertyValue(Inline.FontStyleProperty) == TextDecorations.Underline)
+            if (this.richTextBox1.Selection.GetPropertyValue(Inline.TextDecorationsProperty) != TextDecorations.Underline)
             {
-                this.richTextBox1.Selection.ApplyPropertyValue(Inline.FontStyleProperty, TextDecorations.Underline);
+                this.richTextBox1.Selection.ApplyPropertyValue(Inline.TextDecorationsProperty, TextDecorations.Underline);
             }
             else
             {
@@ -923,10 +924,11 @@ namespace Teleprompter3
 
         private void LineHeight_Click(object sender, RoutedEventArgs e)
         {
-            foreach (Paragraph item in richTextBox1.Document.Blocks)
+            foreach (Block item in richTextBox1.Document.Blocks)
             {
-                var x = item.LineHeight;
-                item.LineHeight = item.LineHeight * 1.5;
+                // The default height is NaN (automatic), so the font's own line spacing is used.
+                var x = double.IsNaN(item.LineHeight) ? item.FontSize * item.FontFamily.LineSpacing : item.LineHeight;
+                item.LineHeight = x * 1.5;
             }
         }
 
@@ -1054,10 +1056,14 @@ namespace Teleprompter3
                     break;
                 
                     case Key.Escape:
-                    // Forcing true first makes the toggle in StartStopButton_Click end at false
-                    // and skips the document copy it does only when starting.
-                    CommonConstant.isRunning = true;
-                    StartStopButton_Click(null, null);
+                    // Escape only stops prompting. Forcing true first makes the toggle in
+                    // StartStopButton_Click end at false and skips the document copy it does only
+                    // when starting.
+                    if (mw.IsVisible)
+                    {
+                        CommonConstant.isRunning = true;
+                        StartStopButton_Click(null, null);
+                    }
                 break;
             }
 
