@@ -628,8 +628,14 @@ namespace Teleprompter3
                     default:
                         FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read);
                         TextRange tr1 = new TextRange(richTextBox1.Document.ContentStart, richTextBox1.Document.ContentEnd);
-                        tr1.Load(fs, extension == "txt" ? DataFormats.Text : DataFormats.Rtf);
-                        fs.Close();
+                        try
+                        {
+                            tr1.Load(fs, extension == "txt" ? DataFormats.Text : DataFormats.Rtf);
+                        }
+                        finally
+                        {
+                            fs.Close();
+                        }
 
                         break;
                 }
@@ -661,6 +667,7 @@ namespace Teleprompter3
            String rtfFileName = "TeMP"+ random.Next(100000);
             rtfFileName += ".rtf";
             String path = filename.Substring(0, filename.LastIndexOf("\\") + 1);
+            Microsoft.Office.Interop.Word.Application objWord = null;
             try
             {
                  String wordExtension=   filename.Substring(filename.LastIndexOf(".")+1);
@@ -668,22 +675,26 @@ namespace Teleprompter3
                 tr.Save(fs, DataFormats.Rtf);
 
                 fs.Close();
-                Microsoft.Office.Interop.Word.Application objWord = new Microsoft.Office.Interop.Word.Application();
+                objWord = new Microsoft.Office.Interop.Word.Application();
                 // Word opens the temporary RTF and writes it out under the requested name.
                 Microsoft.Office.Interop.Word.Document objDoc = objWord.Documents.Open(path + rtfFileName);
                 objDoc.SaveAs(filename, Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocumentDefault);
 
                 objDoc.Close();
-                objWord.Quit();
             }
             catch (Exception e)
             {
-
+                // saveFile shows the error.
+                throw;
             }
             finally
             {
-                // Runs whether or not Word succeeded. FileInfo.Delete does nothing if the file was
-                // never created.
+                // Runs whether or not Word succeeded, so Word never stays running. FileInfo.Delete
+                // does nothing if the file was never created.
+                if (objWord != null)
+                {
+                    objWord.Quit();
+                }
                 FileInfo fileToDel = new FileInfo(path + rtfFileName);
                 fileToDel.Delete();
             }
@@ -852,7 +863,14 @@ namespace Teleprompter3
 
         private void menuOpen_Click(object sender, RoutedEventArgs e)
         {
-            openFile();
+            try
+            {
+                openFile();
+            }
+            catch (Exception ex)
+            {
+                System.Windows.MessageBox.Show(ex.Message.ToString(), "Unable to open");
+            }
         }
 
         private void richTextBox1_TextChanged(object sender, TextChangedEventArgs e)

@@ -18,21 +18,25 @@ namespace WordProcessor
             Random random = new Random();
 
             String rtfFileName = Path.Combine(Path.GetTempPath(), "TeMP" + random.Next(100000) + ".rtf");
+            Microsoft.Office.Interop.Word.Application objWord = null;
             try
             {
-                Microsoft.Office.Interop.Word.Application objWord = new Microsoft.Office.Interop.Word.Application();
+                objWord = new Microsoft.Office.Interop.Word.Application();
                 Microsoft.Office.Interop.Word.Document objDoc = objWord.Documents.Open(fileName);
                 objDoc.SaveAs(rtfFileName, Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatRTF);
 
                 objDoc.Close();
-                objWord.Quit();
 
                 return File.ReadAllText(rtfFileName, Encoding.Default);
             }
             finally
             {
-                // Runs whether or not Word succeeded. FileInfo.Delete does nothing if the file was
-                // never created.
+                // Runs whether or not Word succeeded, so Word never stays running. FileInfo.Delete
+                // does nothing if the file was never created.
+                if (objWord != null)
+                {
+                    objWord.Quit();
+                }
                 FileInfo fileToDel = new FileInfo(rtfFileName);
                 fileToDel.Delete();
             }
