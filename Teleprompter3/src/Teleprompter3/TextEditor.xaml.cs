@@ -51,10 +51,10 @@ namespace Teleprompter3
                 // placeholder here and its real value last.
                 cb = 0;
                 StateFlags = flags;
-                DeviceName = new string((char)32, 32);
-                DeviceString = new string((char)32, 128);
-                DeviceID = new string((char)32, 128);
-                DeviceKey = new string((char)32, 128);
+                DeviceName = new string(' ', 32);
+                DeviceString = new string(' ', 128);
+                DeviceID = new string(' ', 128);
+                DeviceKey = new string(' ', 128);
                 // EnumDisplayDevices reads cb as the structure size and expects it set before the
                 // call; SizeOf uses the marshalled layout, not the string contents.
                 cb = Marshal.SizeOf(this);
@@ -184,14 +184,14 @@ namespace Teleprompter3
 
                 if (result && dv.dmPelsHeight!=0)
                 {
-                    MyScreen myScreen = new MyScreen(d.DeviceString.ToString(),
+                    MyScreen myScreen = new MyScreen(d.DeviceString,
                                                      dv.dmPelsWidth,
                                                      dv.dmPelsHeight,
                                                      dv.dmOrientation,
                                                      dv.dmPaperLength);
                     ComboBoxItem cbi = new ComboBoxItem();
                     cbi.Tag = myScreen;
-                    cbi.Content = d.DeviceString.ToString() ;
+                    cbi.Content = d.DeviceString;
                    
                     displayComboBox.Items.Add(cbi);
                     
@@ -247,7 +247,7 @@ namespace Teleprompter3
            new StartupWindow().ShowDialog();
                 checkMonitor();
                 displayComboBox.SelectedIndex = 0;
-              checkDevices2();
+              checkDevices();
 
         }
 
@@ -258,7 +258,7 @@ namespace Teleprompter3
         {
         }
 
-        private void checkDevices2()
+        private void checkDevices()
         {
             IEnumerable monitorDetails = DisplayDetails.GetMonitorDetails();
 
@@ -515,7 +515,7 @@ namespace Teleprompter3
                 mw.WindowState = WindowState.Normal;
                 // checkMonitor tags each item with a Forms Screen. WorkingArea excludes the
                 // taskbar, and its pixel values are used directly as window coordinates.
-                System.Windows.Forms.Screen s = (displayComboBox.SelectedItem as ComboBoxItem).Tag as System.Windows.Forms.Screen;
+                Screen s = (displayComboBox.SelectedItem as ComboBoxItem).Tag as Screen;
 
                 mw.WindowStartupLocation = WindowStartupLocation.Manual;
                 mw.Left = s.WorkingArea.X;
@@ -742,7 +742,7 @@ namespace Teleprompter3
             }
             catch (Exception e)
             {
-                System.Windows.MessageBox.Show(e.Message.ToString(), "Unable to save");
+                System.Windows.MessageBox.Show(e.Message, "Unable to save");
             }
         }
 
@@ -760,8 +760,6 @@ namespace Teleprompter3
             for (int i = 0; i < monitorCount; i++)
             {
                 Screen screen = Screen.AllScreens[i];
-                var width = screen.Bounds.Width;
-                var height = screen.Bounds.Height;
 
                 ComboBoxItem comboItem = new ComboBoxItem();
                 comboItem.Tag = screen;
@@ -784,7 +782,7 @@ namespace Teleprompter3
             ComboBoxItem cbi =( displayComboBox.SelectedItem as ComboBoxItem);
             if (cbi!=null)
             {
-                selectedScreen= (displayComboBox.SelectedItem as ComboBoxItem).Tag as Screen;
+                selectedScreen= cbi.Tag as Screen;
             }
             
 
@@ -869,7 +867,7 @@ namespace Teleprompter3
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString(), "Unable to open");
+                System.Windows.MessageBox.Show(ex.Message, "Unable to open");
             }
         }
 
@@ -935,7 +933,7 @@ namespace Teleprompter3
             
         }
 
-        private void MenuItem_Click(object sender, RoutedEventArgs e)
+        private void menuExit_Click(object sender, RoutedEventArgs e)
         {
             Application.Current.Shutdown();
         }
@@ -960,7 +958,7 @@ namespace Teleprompter3
 
         }
 
-        private void MenuItem_Click_1(object sender, RoutedEventArgs e)
+        private void menuNew_Click(object sender, RoutedEventArgs e)
         {
             if (richTextBox1.Document.ContentStart != richTextBox1.Document.ContentEnd)
             {
